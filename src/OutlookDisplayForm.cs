@@ -427,7 +427,7 @@ namespace DupliFinder
                         if (dispDataGrid.Rows[index].Cells["GroupID"].Value.ToString() == string.Empty)
                         {
                             dispDataGrid.Rows[index].DefaultCellStyle.BackColor = Color.LightGray;
-                            using (Font font = new Font(dispDataGrid.DefaultCellStyle.Font.FontFamily, 11, FontStyle.Bold))
+                            Font font = new Font(dispDataGrid.DefaultCellStyle.Font.FontFamily, 11, FontStyle.Bold);
                             {
                                 dispDataGrid.Rows[index].DefaultCellStyle.ForeColor = Color.DarkBlue;
                                 dispDataGrid.Rows[index].DefaultCellStyle.Font = font;
@@ -575,7 +575,7 @@ namespace DupliFinder
                     if (dispDataGrid.Rows[index].Cells["GroupID"].Value.ToString() == string.Empty)
                     {
                         dispDataGrid.Rows[index].DefaultCellStyle.BackColor = Color.LightGray;
-                        using (Font font = new Font(dispDataGrid.DefaultCellStyle.Font.FontFamily, 11, FontStyle.Bold))
+                        Font font = new Font(dispDataGrid.DefaultCellStyle.Font.FontFamily, 11, FontStyle.Bold);
                         {
                             dispDataGrid.Rows[index].DefaultCellStyle.ForeColor = Color.DarkBlue;
                             dispDataGrid.Rows[index].DefaultCellStyle.Font = font;
