@@ -2151,8 +2151,6 @@ namespace DupliFinder
                         if (((Variables.EnabledLicense).Equals(Variables.ApplicationVersion.TRIAL)) && softDeleteCount > 20)
                         {
                             MessageBox.Show("Trial Version can delete only 20 files !\r\nFirst 20 selected files processed .", "DuplicateFinder", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                            app = null;
-                            ns = null;
                             break;
                         }
 
@@ -2286,8 +2284,8 @@ namespace DupliFinder
                 if (ns != null && app != null)
                 {
                     ns.Logoff();
-                    Marshal.ReleaseComObject(ns);
-                    Marshal.ReleaseComObject(app);
+                    if (Marshal.IsComObject(ns)) Marshal.ReleaseComObject(ns);
+                    if (Marshal.IsComObject(app)) Marshal.ReleaseComObject(app);
                 }
                 dispDataGrid.Visible = true;
                 dispDataGrid.DataSource = null;
@@ -2321,8 +2319,8 @@ namespace DupliFinder
                 {
                     ns.RemoveStore(OutlookFolder);
                     ns.Logoff();
-                    Marshal.ReleaseComObject(ns);
-                    Marshal.ReleaseComObject(app);
+                    if (Marshal.IsComObject(ns)) Marshal.ReleaseComObject(ns);
+                    if (Marshal.IsComObject(app)) Marshal.ReleaseComObject(app);
                     try
                     {
                         File.Delete(MyPSTName);
@@ -2335,10 +2333,10 @@ namespace DupliFinder
                 }
                 else
                 {
-                    if (ns != null)
+                    if (ns != null && Marshal.IsComObject(ns))
                         Marshal.ReleaseComObject(ns);
 
-                    if (app != null)
+                    if (app != null && Marshal.IsComObject(app))
                         Marshal.ReleaseComObject(app);
                 }
             }
