@@ -39,9 +39,20 @@ namespace DupliFinder
         /// </summary>
         public void setChild(Form f)
         {
-            panelChild.Controls.Clear();
+            // The kept criteria screen is only hidden: taken out of the panel, it would load its
+            // folders again when it comes back.
+            for (int i = panelChild.Controls.Count - 1; i >= 0; i--)
+            {
+                Control c = panelChild.Controls[i];
+                if (c == outlookForm && c != f)
+                    c.Hide();
+                else if (c != f)
+                    panelChild.Controls.RemoveAt(i);
+            }
             f.Dock = DockStyle.Fill;
-            panelChild.Controls.Add(f);
+            if (f.Parent != panelChild)
+                panelChild.Controls.Add(f);
+            f.Show();
         }
 
         private void showScreen(Form f)
@@ -90,6 +101,8 @@ namespace DupliFinder
             }
             else
             {
+                if (outlookForm != null)
+                    outlookForm.Dispose();
                 outlookForm = new OutlookForm();
                 showScreen(outlookForm);
             }
