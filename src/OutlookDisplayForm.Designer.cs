@@ -247,7 +247,7 @@ namespace DupliFinder
             this.dispDataGrid.Size = new System.Drawing.Size(1004, 323);
             this.dispDataGrid.TabIndex = 3;
             this.dispDataGrid.Visible = false;
-            this.dispDataGrid.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dispDataGrid_CellContentDoubleClick);
+            this.dispDataGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dispDataGrid_CellContentDoubleClick);
             this.dispDataGrid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dispDataGrid_CellContentClick);
             // 
             // mainTableView
