@@ -81,7 +81,7 @@ namespace DupliFinder
 				foreach(TreeNode node in typeTreeView.Nodes[0].Nodes){
 					if(node.Checked){
 						typeTreeView.SelectedNode=node;
-						setFormatsinGrid(node.Name);
+						setFormatsinGrid(node.Text);
 						break;
 					}
 				}
