@@ -192,7 +192,7 @@ namespace DupliFinder
 			// closing it.
 			if(Variables.customFormats.Count>0){
 				FrontForm.CustomTypeOpenedOnce="opened";
-				this.Hide();
+				this.DialogResult=DialogResult.OK;
 			}else{
 				MessageBox.Show("No custom type format is set.","Error Info !",MessageBoxButtons.OK,MessageBoxIcon.Hand);
 			}
