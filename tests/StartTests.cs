@@ -1,0 +1,96 @@
+using System.Linq;
+using System.Windows.Forms;
+using DupliFinder;
+using Xunit;
+
+namespace DupliFinder.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void MainWindowOpensOnTheFrontScreenAndEachTabShowsItsScreen()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Mail("Personal Folders/Inbox", "a1", "Hello", "Sam", "2026-03-01 10:00:00", "<p>a</p>");
+                ui.Mail("Personal Folders/Inbox", "a2", "Hello", "Sam", "2026-03-01 10:00:00", "<p>a</p>");
+                MainForm main = ui.StartMain();
+                Assert.IsType<FrontForm>(ui.Screen());
+                main.performClick("Restore");
+                Assert.IsType<RestoreFromFolderForm>(ui.Screen());
+                main.performClick("Home");
+                Assert.IsType<FrontForm>(ui.Screen());
+
+                OutlookDisplayForm results = ui.Scan("SameContentRadioBtn");
+                Ui.Get<Button>(results, "GoBackBtn").PerformClick();
+                Form criteria = Assert.IsType<OutlookForm>(ui.Screen());
+                Assert.True(Ui.Get<RadioButton>(criteria, "SameContentRadioBtn").Checked);
+                TreeView tree = Ui.Get<TreeView>(criteria, "outlookTreeView");
+                Assert.Single(tree.Nodes);
+                Assert.True(tree.Nodes[0].Nodes[0].Checked);
+
+                main.performClick("Outlook");
+                Assert.NotSame(criteria, ui.Screen());
+                Assert.True(Ui.Get<RadioButton>(ui.Screen(), "SameSubNameRadioBtn").Checked);
+            }
+        }
+
+        [Fact]
+        public void CustomTypeDialogStoresTheChosenPatternsAndRestoresThem()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.StartMain();
+                Button open = Ui.Get<Button>(ui.Screen(), "customTypeBtn");
+                ui.OnDialog = dialog =>
+                {
+                    // The first showing selects the custom group, whose grid ends in a blank row.
+                    Ui.Get<DataGridView>(dialog, "fileTypeDataView").Rows[0].Cells[1].Value = "xyz";
+                    TreeNode root = Ui.Get<TreeView>(dialog, "typeTreeView").Nodes[0];
+                    root.Nodes["Videos"].Checked = true;
+                    root.Nodes["CustomFiles"].Checked = true;
+                    Ui.Get<Button>(dialog, "onBtn").PerformClick();
+                };
+                open.PerformClick();
+                Assert.Equal(Variables.videoFormats.Concat(new[] { "*.xyz" }), Variables.customFormats.Cast<string>());
+
+                string[] shown = null;
+                ui.OnDialog = dialog =>
+                {
+                    shown = Patterns(dialog);
+                    Ui.Get<TreeView>(dialog, "typeTreeView").Nodes[0].Nodes["Videos"].Checked = false;
+                    Ui.Get<Button>(dialog, "onBtn").PerformClick();
+                };
+                open.PerformClick();
+                Assert.Equal(Variables.videoFormats, shown);
+                Assert.Equal(new[] { "*.xyz" }, Variables.customFormats.Cast<string>());
+
+                ui.OnDialog = dialog =>
+                {
+                    shown = Patterns(dialog);
+                    Ui.Get<Button>(dialog, "cancelBtn").PerformClick();
+                };
+                open.PerformClick();
+                Assert.Equal(new[] { "*.xyz", "" }, shown);
+
+                FrontForm.CustomTypeOpenedOnce = "";
+                CustomTypeForm fresh = new CustomTypeForm();
+                bool keptOpen = false;
+                ui.OnDialog = dialog =>
+                {
+                    Ui.Get<Button>(dialog, "onBtn").PerformClick();
+                    keptOpen = dialog.Visible;
+                    Ui.Get<Button>(dialog, "cancelBtn").PerformClick();
+                };
+                fresh.ShowDialog();
+                Assert.True(keptOpen);
+                Assert.Contains("No custom type format is set.", ui.Messages);
+            }
+        }
+
+        private static string[] Patterns(Form dialog)
+        {
+            return Ui.Get<DataGridView>(dialog, "fileTypeDataView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray();
+        }
+    }
+}
