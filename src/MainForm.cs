@@ -60,7 +60,6 @@ namespace DupliFinder
             f.TopLevel = false;
             f.ControlBox = false;
             f.FormBorderStyle = FormBorderStyle.None;
-            f.Show();
             setChild(f);
         }
 
