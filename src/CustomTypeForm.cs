@@ -175,7 +175,7 @@ namespace DupliFinder
 		void MinusBtnClick(object sender, System.EventArgs e)
 		{
 			foreach(DataGridViewRow drow in fileTypeDataView.SelectedRows){
-                fileTypeDataView.Rows.RemoveAt(drow.Index);
+                ((DataRowView)drow.DataBoundItem).Row.Delete();
 			}
 		}
 		

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DupliFinder;
 using Xunit;
@@ -41,17 +42,36 @@ namespace DupliFinder.Tests
             using (Ui ui = new Ui())
             {
                 ui.StartMain();
+                string[] images = Variables.imageFormats;
+                string[] photos = images.Where(p => p != "*.png").ToArray();
+                string[] afterMinus = null, afterReturn = null, custom = null;
                 Button open = Ui.Get<Button>(ui.Screen(), "customTypeBtn");
                 ui.OnDialog = dialog =>
                 {
                     // The first showing selects the custom group, whose grid ends in a blank row.
-                    Ui.Get<DataGridView>(dialog, "fileTypeDataView").Rows[0].Cells[1].Value = "xyz";
+                    DataGridView grid = Ui.Get<DataGridView>(dialog, "fileTypeDataView");
+                    grid.Rows[0].Cells[1].Value = "xyz";
+                    // "-" takes away the selected row, and the group keeps its shorter list.
+                    Click(dialog, "Photos");
+                    Remove(dialog, 2);
+                    afterMinus = Patterns(dialog);
+                    Click(dialog, "Musics");
+                    Click(dialog, "Photos");
+                    afterReturn = Patterns(dialog);
+                    Click(dialog, "CustomFiles");
+                    grid.Rows[1].Cells[1].Value = "abc";
+                    Ui.Get<Button>(dialog, "plusBtn").PerformClick();
+                    Remove(dialog, 1);
+                    custom = Patterns(dialog);
                     TreeNode root = Ui.Get<TreeView>(dialog, "typeTreeView").Nodes[0];
                     root.Nodes["Videos"].Checked = true;
                     root.Nodes["CustomFiles"].Checked = true;
                     Ui.Get<Button>(dialog, "onBtn").PerformClick();
                 };
                 open.PerformClick();
+                Assert.Equal(photos, afterMinus);
+                Assert.Equal(photos, afterReturn);
+                Assert.Equal(new[] { "*.xyz", "" }, custom);
                 Assert.Equal(Variables.videoFormats.Concat(new[] { "*.xyz" }), Variables.customFormats.Cast<string>());
 
                 string[] shown = null;
@@ -85,7 +105,25 @@ namespace DupliFinder.Tests
                 fresh.ShowDialog();
                 Assert.True(keptOpen);
                 Assert.Contains("No custom type format is set.", ui.Messages);
+                Variables.imageFormats = images;
             }
+        }
+
+        /// <summary>Selects a group of the custom type dialog as a click on it does.</summary>
+        private static void Click(Form dialog, string group)
+        {
+            TreeView tree = Ui.Get<TreeView>(dialog, "typeTreeView");
+            tree.SelectedNode = tree.Nodes[0].Nodes[group];
+            typeof(TreeView).GetMethod("OnAfterSelect", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeViewEventArgs(tree.SelectedNode, TreeViewAction.ByMouse) });
+        }
+
+        private static void Remove(Form dialog, int row)
+        {
+            DataGridView grid = Ui.Get<DataGridView>(dialog, "fileTypeDataView");
+            grid.ClearSelection();
+            grid.Rows[row].Selected = true;
+            Ui.Get<Button>(dialog, "minusBtn").PerformClick();
         }
 
         private static string[] Patterns(Form dialog)
