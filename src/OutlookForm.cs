@@ -209,6 +209,10 @@ namespace DupliFinder
             this.sameSizeChkBox.Enabled = true;
 
             this.sameNickNameRadioBtn.Visible = false;
+            // A nickname choice hidden with its option gives way to the subject mode, so the scan
+            // runs with a mode that this kind shows.
+            if (this.sameNickNameRadioBtn.Checked)
+                this.SameSubNameRadioBtn.Checked = true;
         }
 
         private void ContactsRadioBtn_Click(object sender, EventArgs e)
@@ -240,6 +244,8 @@ namespace DupliFinder
             this.sameSizeChkBox.Enabled = true;
 
             this.sameNickNameRadioBtn.Visible = false;
+            if (this.sameNickNameRadioBtn.Checked)
+                this.SameSubNameRadioBtn.Checked = true;
         }
 
         private void CalendarRadioBtn_Click(object sender, EventArgs e)
@@ -255,6 +261,8 @@ namespace DupliFinder
             this.sameSizeChkBox.Enabled = true;
 
             this.sameNickNameRadioBtn.Visible = false;
+            if (this.sameNickNameRadioBtn.Checked)
+                this.SameSubNameRadioBtn.Checked = true;
         }
 
         private void MailRadioBtn_Click(object sender, EventArgs e)
@@ -268,6 +276,8 @@ namespace DupliFinder
             this.sameSizeChkBox.Enabled = true;
 
             this.sameNickNameRadioBtn.Visible = false;
+            if (this.sameNickNameRadioBtn.Checked)
+                this.SameSubNameRadioBtn.Checked = true;
         }
         /// <summary>
         /// Gives every descendant the same checked state, depth first.

@@ -261,6 +261,7 @@ namespace DupliFinder.Tests
         [InlineData("contact", "ContactsRadioBtn", "SameSubNameRadioBtn", "", "c1+c2")]
         [InlineData("contact", "ContactsRadioBtn", "SameContentRadioBtn", "", "c1+c3")]
         [InlineData("contact", "ContactsRadioBtn", "sameNickNameRadioBtn", "", "c3+c4")]
+        [InlineData("mail", "ContactsRadioBtn", "sameNickNameRadioBtn", "MailRadioBtn", "alpha1+alpha2 bravo1+bravo2 charlie1+charlie2 delta1+delta2")]
         public void EachKindAndModePairsItemsUnderTheChosenConditions(string kind, string kindButton, string mode, string conditions, string groups)
         {
             using (Ui ui = new Ui())
