@@ -688,9 +688,9 @@ namespace DupliFinder
                                     outlook_locker.WaitOne();
                                     int p_Report1 = 0;
                                     // Scales this folder's progress into its share. With
-                                    // numDivisions 12, the last item gives (1 × 100) / 12 = 8,
+                                    // numDivisions 12, half of the items give 0.5 × 12 = 6,
                                     // which is added to the band start held in p_Report.
-                                    int tmp_p_Report = (int)((((float)cnt / (float)outLookFolder.Items.Count) * 100) / numDivisions);
+                                    int tmp_p_Report = (int)(((float)cnt / (float)outLookFolder.Items.Count) * numDivisions);
 
                                     if (tmp_p_Report < numDivisions)
                                         p_Report1 = p_Report + tmp_p_Report;
@@ -939,8 +939,9 @@ namespace DupliFinder
                     contactItem = null;//reset
                 }
             }
-            catch (System.Runtime.InteropServices.COMException)
+            catch (System.Runtime.InteropServices.COMException ex)
             {
+                MessageBox.Show(ex.ToString());
             }
         }//end FeedEntriesFromOutlook()
 
@@ -1863,9 +1864,10 @@ namespace DupliFinder
                 }
             }
 
-            if (e.ColumnIndex != 0 && e.RowIndex >= 0)
+            if (e.ColumnIndex != 0 && e.RowIndex >= 0 && dispDataGrid.Rows[e.RowIndex].Cells[0].Style.Alignment == DataGridViewContentAlignment.MiddleCenter)
             {
-                // The hidden EntryID and StoreID columns locate the item in its store.
+                // The hidden EntryID and StoreID columns locate the item in its store. Only member
+                // rows (Select aligned MiddleCenter) have them; a group header opens nothing.
                 string itemEntryID = dispDataGrid.Rows[e.RowIndex].Cells["EntryID"].Value.ToString();
                 string storeID = dispDataGrid.Rows[e.RowIndex].Cells["StoreID"].Value.ToString();
 
@@ -2333,6 +2335,7 @@ namespace DupliFinder
                 }
                 else
                 {
+                    MessageBox.Show("Error occured : " + exp.Message, "Error Info !", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     if (ns != null && Marshal.IsComObject(ns))
                         Marshal.ReleaseComObject(ns);
 

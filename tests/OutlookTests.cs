@@ -115,6 +115,7 @@ namespace DupliFinder.Tests
                 Console.SetOut(output);
                 try
                 {
+                    Ui.Raise(results.dispDataGrid, "OnCellDoubleClick", 1, 0);
                     Ui.Raise(results.dispDataGrid, "OnCellDoubleClick", 1, 2);
                 }
                 finally
