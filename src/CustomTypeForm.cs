@@ -39,6 +39,10 @@ namespace DupliFinder
 			// format. Before that, the tree is built here and the custom list starts empty.
 			if(!FrontForm.CustomTypeOpenedOnce.Equals("opened")){
 				FrontForm.storeCustomTyped=new ArrayList();
+				// A showing after CANCEL starts again from an empty tree and table, so the tree is
+				// never built twice.
+				typeTreeView.Nodes.Clear();
+				typeTable.Rows.Clear();
 				// Node keys (Name) differ from captions (Text) for some groups, such as "Videos"
 				// and "Videos and Movies". setFormatsinGrid compares captions, while
 				// TypeTreeViewBeforeSelect and GetSelectedFormats compare keys.
@@ -185,12 +189,11 @@ namespace DupliFinder
 			// grid's edits into Variables before the lists are read. formats is copied before the
 			// clear, so it keeps the custom entries.
 			ArrayList formats=new ArrayList(GetSelectedFormats());
-			Variables.customFormats.Clear();
-			
-			Variables.customFormats=formats;
-			// An empty selection keeps the dialog open. A non-empty one hides it rather than
-			// closing it.
-			if(Variables.customFormats.Count>0){
+			// An empty selection keeps the dialog open and the custom list as it was. A non-empty
+			// one becomes the choice and hides the dialog rather than closing it.
+			if(formats.Count>0){
+				Variables.customFormats.Clear();
+				Variables.customFormats=formats;
 				FrontForm.CustomTypeOpenedOnce="opened";
 				this.DialogResult=DialogResult.OK;
 			}else{
@@ -203,16 +206,17 @@ namespace DupliFinder
 			//Add *. to an entry if "." is not there.
 			string str=fileTypeDataView.Rows[e.RowIndex].Cells[1].Value.ToString();
 			// A bare extension gets the wildcard prefix, so "jpg" becomes "*.jpg". Anything
-			// containing a dot is kept as typed. The duplicate test below still compares the value
-			// as typed.
-			if(!str.Contains(".")){
+			// containing a dot, and an empty pattern, is kept as typed. The duplicate test below
+			// still compares the value as typed.
+			if(str!="" && !str.Contains(".")){
 				fileTypeDataView.Rows[e.RowIndex].Cells[1].Value="*."+str;
 			}
 			//if duplicate foramt is mentioned show an Information.
 			int valid=0;
 		    foreach(DataGridViewRow type in fileTypeDataView.Rows){
-        		// Only column 1, the pattern, is compared. The edited row itself is skipped.
-        		if(e.RowIndex!=type.Index && type.Cells[1].Value.ToString()==str){
+        		// Only column 1, the pattern, is compared. The edited row itself is skipped, and an
+        		// empty pattern is no duplicate.
+        		if(e.RowIndex!=type.Index && str!="" && type.Cells[1].Value.ToString()==str){
         			valid=1;
         		}
         	}
@@ -309,57 +313,64 @@ namespace DupliFinder
 			//tree.SelectedNode.Text=="Archives" It gives the name (Text) of the tree View not the Name property of it.
 			//tree.SelectedNode.Name=="Archives" gives the Name property of the Tree View
 			if(typeTreeView.SelectedNode!=null && fileTypeDataView.RowCount!=0){
-				// A preset list is rewritten only when the grid row count differs from the stored
-				// array length. Blank patterns are not copied.
-				if((typeTreeView.SelectedNode.Name.Equals("Archives")) && (Variables.archiveFormats.Length!=fileTypeDataView.RowCount)){
+				// A preset list is rewritten from the grid, edits included. Blank patterns are not
+				// copied, and the array is cut to the patterns that are.
+				if((typeTreeView.SelectedNode.Name.Equals("Archives"))){
 					Variables.archiveFormats=new String[fileTypeDataView.RowCount];
 					int count=0;
 					foreach(DataGridViewRow drow in fileTypeDataView.Rows){
 						if(drow.Cells[1].Value.ToString()!="")
 							Variables.archiveFormats[count++]=drow.Cells[1].Value.ToString();
 					}
-				}else if((typeTreeView.SelectedNode.Name.Equals("Photos")) && (Variables.imageFormats.Length!=fileTypeDataView.RowCount)){
+					Array.Resize(ref Variables.archiveFormats,count);
+				}else if((typeTreeView.SelectedNode.Name.Equals("Photos"))){
 					Variables.imageFormats=new String[fileTypeDataView.RowCount];
 					int count=0;
 					foreach(DataGridViewRow drow in fileTypeDataView.Rows){
 						if(drow.Cells[1].Value.ToString()!="")
 							Variables.imageFormats[count++]=drow.Cells[1].Value.ToString();
 					}
-				}else if((typeTreeView.SelectedNode.Name.Equals("Musics")) && (Variables.musicFormats.Length!=fileTypeDataView.RowCount)){
+					Array.Resize(ref Variables.imageFormats,count);
+				}else if((typeTreeView.SelectedNode.Name.Equals("Musics"))){
 					Variables.musicFormats=new String[fileTypeDataView.RowCount];
 					int count=0;
 					foreach(DataGridViewRow drow in fileTypeDataView.Rows){
 						if(drow.Cells[1].Value.ToString()!="")
 							Variables.musicFormats[count++]=drow.Cells[1].Value.ToString();
 					}				
-				}else if((typeTreeView.SelectedNode.Name.Equals("Videos")) && (Variables.videoFormats.Length!=fileTypeDataView.RowCount)){
+					Array.Resize(ref Variables.musicFormats,count);
+				}else if((typeTreeView.SelectedNode.Name.Equals("Videos"))){
 					Variables.videoFormats=new String[fileTypeDataView.RowCount];
 					int count=0;
 					foreach(DataGridViewRow drow in fileTypeDataView.Rows){
 						if(drow.Cells[1].Value.ToString()!="")
 							Variables.videoFormats[count++]=drow.Cells[1].Value.ToString();
 					}
-				}else if((typeTreeView.SelectedNode.Name.Equals("DataFiles")) && (Variables.dataFormats.Length!=fileTypeDataView.RowCount)){
+					Array.Resize(ref Variables.videoFormats,count);
+				}else if((typeTreeView.SelectedNode.Name.Equals("DataFiles"))){
 					Variables.dataFormats=new String[fileTypeDataView.RowCount];
 					int count=0;
 					foreach(DataGridViewRow drow in fileTypeDataView.Rows){
 						if(drow.Cells[1].Value.ToString()!="")
 							Variables.dataFormats[count++]=drow.Cells[1].Value.ToString();
 					}
-				}else if((typeTreeView.SelectedNode.Name.Equals("ProgramFiles")) && (Variables.programFormats.Length!=fileTypeDataView.RowCount)){
+					Array.Resize(ref Variables.dataFormats,count);
+				}else if((typeTreeView.SelectedNode.Name.Equals("ProgramFiles"))){
 					Variables.programFormats=new String[fileTypeDataView.RowCount];
 					int count=0;
 					foreach(DataGridViewRow drow in fileTypeDataView.Rows){
 						if(drow.Cells[1].Value.ToString()!="")
 							Variables.programFormats[count++]=drow.Cells[1].Value.ToString();
 					}
-				}else if((typeTreeView.SelectedNode.Name.Equals("TempFiles")) && (Variables.tmpFormats.Length!=fileTypeDataView.RowCount)){
+					Array.Resize(ref Variables.programFormats,count);
+				}else if((typeTreeView.SelectedNode.Name.Equals("TempFiles"))){
 					Variables.tmpFormats=new String[fileTypeDataView.RowCount];
 					int count=0;
 					foreach(DataGridViewRow drow in fileTypeDataView.Rows){
 						if(drow.Cells[1].Value.ToString()!="")
 							Variables.tmpFormats[count++]=drow.Cells[1].Value.ToString();
 					}
+					Array.Resize(ref Variables.tmpFormats,count);
 				}else if(typeTreeView.SelectedNode.Name.Equals("CustomFiles")){
 					Variables.customFormats=new ArrayList();
 					foreach(DataGridViewRow drow in fileTypeDataView.Rows){

@@ -44,7 +44,7 @@ namespace DupliFinder.Tests
                 ui.StartMain();
                 string[] images = Variables.imageFormats;
                 string[] photos = images.Where(p => p != "*.png").ToArray();
-                string[] afterMinus = null, afterReturn = null, custom = null;
+                string[] afterMinus = null, afterReturn = null, edited = null, musics = null, custom = null;
                 Button open = Ui.Get<Button>(ui.Screen(), "customTypeBtn");
                 ui.OnDialog = dialog =>
                 {
@@ -58,10 +58,20 @@ namespace DupliFinder.Tests
                     Click(dialog, "Musics");
                     Click(dialog, "Photos");
                     afterReturn = Patterns(dialog);
+                    // An edit alone is kept; a blank row added with "+" leaves no empty slot.
+                    grid.Rows[0].Cells[1].Value = "jpe";
+                    Click(dialog, "Musics");
+                    Ui.Get<Button>(dialog, "plusBtn").PerformClick();
+                    Click(dialog, "Photos");
+                    edited = Patterns(dialog);
+                    musics = Variables.musicFormats;
                     Click(dialog, "CustomFiles");
                     grid.Rows[1].Cells[1].Value = "abc";
                     Ui.Get<Button>(dialog, "plusBtn").PerformClick();
                     Remove(dialog, 1);
+                    // A name typed on a blank row leaves its pattern empty, and no duplicate.
+                    Ui.Get<Button>(dialog, "plusBtn").PerformClick();
+                    grid.Rows[1].Cells[0].Value = "Mine";
                     custom = Patterns(dialog);
                     TreeNode root = Ui.Get<TreeView>(dialog, "typeTreeView").Nodes[0];
                     root.Nodes["Videos"].Checked = true;
@@ -71,7 +81,11 @@ namespace DupliFinder.Tests
                 open.PerformClick();
                 Assert.Equal(photos, afterMinus);
                 Assert.Equal(photos, afterReturn);
-                Assert.Equal(new[] { "*.xyz", "" }, custom);
+                Assert.Equal(new[] { "*.jpe" }.Concat(photos.Skip(1)), edited);
+                Assert.Equal(8, musics.Length);
+                Assert.DoesNotContain(null, musics);
+                Assert.Equal(new[] { "*.xyz", "", "" }, custom);
+                Assert.Empty(ui.Messages);
                 Assert.Equal(Variables.videoFormats.Concat(new[] { "*.xyz" }), Variables.customFormats.Cast<string>());
 
                 string[] shown = null;
@@ -98,12 +112,29 @@ namespace DupliFinder.Tests
                 bool keptOpen = false;
                 ui.OnDialog = dialog =>
                 {
+                    // OK with nothing ticked keeps the dialog open and its custom list.
+                    Ui.Get<DataGridView>(dialog, "fileTypeDataView").Rows[0].Cells[1].Value = "qq";
+                    Click(dialog, "Photos");
                     Ui.Get<Button>(dialog, "onBtn").PerformClick();
                     keptOpen = dialog.Visible;
+                    Click(dialog, "CustomFiles");
+                    custom = Patterns(dialog);
                     Ui.Get<Button>(dialog, "cancelBtn").PerformClick();
                 };
                 fresh.ShowDialog();
                 Assert.True(keptOpen);
+                Assert.Equal(new[] { "*.qq", "" }, custom);
+                // Shown again after CANCEL, it has one tree and one blank row.
+                int roots = 0;
+                ui.OnDialog = dialog =>
+                {
+                    roots = Ui.Get<TreeView>(dialog, "typeTreeView").Nodes.Count;
+                    custom = Patterns(dialog);
+                    Ui.Get<Button>(dialog, "cancelBtn").PerformClick();
+                };
+                fresh.ShowDialog();
+                Assert.Equal(1, roots);
+                Assert.Equal(new[] { "" }, custom);
                 Assert.Contains("No custom type format is set.", ui.Messages);
                 Variables.imageFormats = images;
             }
