@@ -1703,8 +1703,9 @@ namespace DupliFinder
         private void dispDataGrid_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // Column 0 is Select because it is the first column of the bound table; DisplayIndex
-            // does not change the Columns index.
-            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+            // does not change the Columns index. After an action the grid shows the results table,
+            // whose column 0 is Path, and a click there toggles nothing.
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0 && dispDataGrid.Columns[0].Name == "Select")
             {
                 int count = e.RowIndex;
                 if (!bool.Parse(dispDataGrid.Rows[count].Cells[0].Value.ToString()))
@@ -1797,7 +1798,7 @@ namespace DupliFinder
             ns = app.GetNamespace("MAPI");
             ns.Logon(null, null, false, false);
 
-            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0 && dispDataGrid.Columns[0].Name == "Select")
             {
                 int count = e.RowIndex;
                 if (!bool.Parse(dispDataGrid.Rows[count].Cells[0].Value.ToString()))
@@ -2396,6 +2397,9 @@ namespace DupliFinder
 
         private void selectAllChkBox_CheckedChanged(object sender, EventArgs e)
         {
+            // The results table of an action has no Select column to set.
+            if (!dispDataGrid.Columns.Contains("Select"))
+                return;
             if (selectAllChkBox.Checked == true)
                 SelectAllDuplicates(dispDataGrid, true);
             else if (selectAllChkBox.Checked == false)

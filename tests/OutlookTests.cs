@@ -142,6 +142,10 @@ namespace DupliFinder.Tests
                 Ui.Get<TextBox>(results, "PrefixTxtBox").Text = "[DUP] ";
                 ui.FileName = Path.Combine(ui.Dir, "archive.pst");
                 Ui.Get<Button>(results, "deleteBtn").PerformClick();
+                // The result rows take no check box clicks.
+                Ui.Raise(results.dispDataGrid, "OnCellContentClick", 0, 0);
+                Ui.Raise(results.dispDataGrid, "OnCellDoubleClick", 0, 0);
+                Ui.Get<CheckBox>(results, "selectAllChkBox").Checked = false;
 
                 DataTable shown = (DataTable)results.dispDataGrid.DataSource;
                 Assert.Equal(@"\\Personal Folders\Inbox\Hello", shown.Rows.Cast<DataRow>().Single()["Path"]);
