@@ -974,15 +974,14 @@ namespace DupliFinder
             bool duplicateExists = false;
             try
             {
-                DataGridView dispDataGrid = mainTableView;
-                dispDataGrid.DataSource = Variables.filetable;
+                mainTableView.DataSource = Variables.filetable;
 
                 // Both grids are bound to filetable, so both show its DefaultView. Sorting here
                 // sets the sort on that shared view. Every row index written into DuplicateWith
                 // below, and every index FormulateDuplicateFileGroups and DisplayDuplicateGroup
                 // read later, refers to this sorted order, not to filetable.Rows order.
-                dispDataGrid.Sort(dispDataGrid.Columns[sortingColumn], ListSortDirection.Ascending);
-                int rows = dispDataGrid.RowCount;
+                mainTableView.Sort(mainTableView.Columns[sortingColumn], ListSortDirection.Ascending);
+                int rows = mainTableView.RowCount;
                 if (rows <= 0)
                     return false;
 
@@ -996,16 +995,16 @@ namespace DupliFinder
                     // because the sort places them side by side. Values are compared as ToString
                     // text. DateTime text drops fractions of a second, so two times that differ
                     // only below a second count as equal.
-                    if (dispDataGrid.Rows[index].Cells[sortingColumn].Value.ToString() == dispDataGrid.Rows[index + 1].Cells[sortingColumn].Value.ToString())
+                    if (mainTableView.Rows[index].Cells[sortingColumn].Value.ToString() == mainTableView.Rows[index + 1].Cells[sortingColumn].Value.ToString())
                     {
                         if (!Variables.scan_Contacts)
                         {
                             if (Variables.sameContentMode)
                             {
-                                string item1_entryID = dispDataGrid.Rows[index].Cells["EntryID"].Value.ToString();
-                                string item1_storeID = dispDataGrid.Rows[index].Cells["StoreID"].Value.ToString();
-                                string item2_entryID = dispDataGrid.Rows[index + 1].Cells["EntryID"].Value.ToString();
-                                string item2_storeID = dispDataGrid.Rows[index + 1].Cells["StoreID"].Value.ToString();
+                                string item1_entryID = mainTableView.Rows[index].Cells["EntryID"].Value.ToString();
+                                string item1_storeID = mainTableView.Rows[index].Cells["StoreID"].Value.ToString();
+                                string item2_entryID = mainTableView.Rows[index + 1].Cells["EntryID"].Value.ToString();
+                                string item2_storeID = mainTableView.Rows[index + 1].Cells["StoreID"].Value.ToString();
 
                                 // In content mode, items with equal Size (for mail, the HTML body
                                 // length) are then compared body to body. Only when the bodies
@@ -1019,101 +1018,101 @@ namespace DupliFinder
                                         // pass only in the date-only branch.
                                         if (Variables.fileSameDate && Variables.sameSender)
                                         {
-                                            if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["SentOn"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["SentOn"].Value.ToString() && dispDataGrid.Rows[index].Cells["From"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["From"].Value.ToString())
+                                            if (Variables.scan_Mail && mainTableView.Rows[index].Cells["SentOn"].Value.ToString() == mainTableView.Rows[index + 1].Cells["SentOn"].Value.ToString() && mainTableView.Rows[index].Cells["From"].Value.ToString() == mainTableView.Rows[index + 1].Cells["From"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
                                                 // DuplicateWith holds the index of the partner row
                                                 // in the sorted view. A row that matches both
                                                 // neighbours ends up pointing at the later one, and
                                                 // FormulateDuplicateFileGroups relies on that to
                                                 // chain runs of three or more.
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
 
-                                            if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["EndDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["EndDate"].Value.ToString()
-                                                && dispDataGrid.Rows[index].Cells["Organizer"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Organizer"].Value.ToString())
+                                            if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["EndDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["EndDate"].Value.ToString()
+                                                && mainTableView.Rows[index].Cells["Organizer"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Organizer"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
 
-                                            if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["DueDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["DueDate"].Value.ToString()
-                                                && dispDataGrid.Rows[index].Cells["Owner"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Owner"].Value.ToString())
+                                            if (Variables.scan_Task && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["DueDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["DueDate"].Value.ToString()
+                                                && mainTableView.Rows[index].Cells["Owner"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Owner"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
                                         }
 
                                         if (!Variables.fileSameDate && Variables.sameSender)
                                         {
-                                            if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["From"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["From"].Value.ToString())
+                                            if (Variables.scan_Mail && mainTableView.Rows[index].Cells["From"].Value.ToString() == mainTableView.Rows[index + 1].Cells["From"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
-                                            if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["Organizer"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Organizer"].Value.ToString())
+                                            if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["Organizer"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Organizer"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
-                                            if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["Owner"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Owner"].Value.ToString())
+                                            if (Variables.scan_Task && mainTableView.Rows[index].Cells["Owner"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Owner"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
                                         }
 
                                         if (Variables.fileSameDate && !Variables.sameSender)
                                         {
-                                            if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["SentOn"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["SentOn"].Value.ToString())
+                                            if (Variables.scan_Mail && mainTableView.Rows[index].Cells["SentOn"].Value.ToString() == mainTableView.Rows[index + 1].Cells["SentOn"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
-                                            if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["EndDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["EndDate"].Value.ToString())
+                                            if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["EndDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["EndDate"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
-                                            if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["DueDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["DueDate"].Value.ToString())
+                                            if (Variables.scan_Task && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["DueDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["DueDate"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
-                                            if (Variables.scan_Notes && dispDataGrid.Rows[index].Cells["LastModificationTime"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["LastModificationTime"].Value.ToString())
+                                            if (Variables.scan_Notes && mainTableView.Rows[index].Cells["LastModificationTime"].Value.ToString() == mainTableView.Rows[index + 1].Cells["LastModificationTime"].Value.ToString())
                                             {
-                                                dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                                dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                                dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                                mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                                mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                                mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                                 duplicateExists = true;
                                             }
                                         }
@@ -1123,10 +1122,10 @@ namespace DupliFinder
                                     // alone marks the pair.
                                     if (!Variables.fileSameDate && !Variables.sameSender)
                                     {
-                                        dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                        dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                        dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                        dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                        mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                        mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                        mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                        mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                         duplicateExists = true;
                                     }
                                 }
@@ -1142,230 +1141,230 @@ namespace DupliFinder
                                 {
                                     if (Variables.fileSameSize && Variables.fileSameDate && Variables.sameSender)
                                     {
-                                        if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["SentOn"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["SentOn"].Value.ToString() && dispDataGrid.Rows[index].Cells["From"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["From"].Value.ToString())
+                                        if (Variables.scan_Mail && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["SentOn"].Value.ToString() == mainTableView.Rows[index + 1].Cells["SentOn"].Value.ToString() && mainTableView.Rows[index].Cells["From"].Value.ToString() == mainTableView.Rows[index + 1].Cells["From"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["EndDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["EndDate"].Value.ToString()
-                                            && dispDataGrid.Rows[index].Cells["Organizer"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Organizer"].Value.ToString())
+                                        if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["EndDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["EndDate"].Value.ToString()
+                                            && mainTableView.Rows[index].Cells["Organizer"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Organizer"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["DueDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["DueDate"].Value.ToString()
-                                            && dispDataGrid.Rows[index].Cells["Owner"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Owner"].Value.ToString())
+                                        if (Variables.scan_Task && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["DueDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["DueDate"].Value.ToString()
+                                            && mainTableView.Rows[index].Cells["Owner"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Owner"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
                                     }
                                     else if (Variables.fileSameSize && Variables.fileSameDate && !Variables.sameSender)
                                     {
-                                        if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["SentOn"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["SentOn"].Value.ToString())
+                                        if (Variables.scan_Mail && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["SentOn"].Value.ToString() == mainTableView.Rows[index + 1].Cells["SentOn"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["EndDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["EndDate"].Value.ToString())
+                                        if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["EndDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["EndDate"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["DueDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["DueDate"].Value.ToString())
+                                        if (Variables.scan_Task && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["DueDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["DueDate"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Notes && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["LastModificationTime"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["LastModificationTime"].Value.ToString())
+                                        if (Variables.scan_Notes && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["LastModificationTime"].Value.ToString() == mainTableView.Rows[index + 1].Cells["LastModificationTime"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
                                     }
                                     else if (Variables.fileSameSize && !Variables.fileSameDate && Variables.sameSender)
                                     {
-                                        if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["From"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["From"].Value.ToString())
+                                        if (Variables.scan_Mail && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["From"].Value.ToString() == mainTableView.Rows[index + 1].Cells["From"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
-                                        if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["Organizer"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Organizer"].Value.ToString())
+                                        if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["Organizer"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Organizer"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString() && dispDataGrid.Rows[index].Cells["Owner"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Owner"].Value.ToString())
+                                        if (Variables.scan_Task && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString() && mainTableView.Rows[index].Cells["Owner"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Owner"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
                                     }
                                     else if (!Variables.fileSameSize && Variables.fileSameDate && Variables.sameSender)
                                     {
-                                        if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["From"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["From"].Value.ToString() && dispDataGrid.Rows[index].Cells["SentOn"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["SentOn"].Value.ToString())
+                                        if (Variables.scan_Mail && mainTableView.Rows[index].Cells["From"].Value.ToString() == mainTableView.Rows[index + 1].Cells["From"].Value.ToString() && mainTableView.Rows[index].Cells["SentOn"].Value.ToString() == mainTableView.Rows[index + 1].Cells["SentOn"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["Organizer"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Organizer"].Value.ToString() && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["EndDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["EndDate"].Value.ToString())
+                                        if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["Organizer"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Organizer"].Value.ToString() && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["EndDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["EndDate"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["Owner"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Owner"].Value.ToString() && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["DueDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["DueDate"].Value.ToString())
+                                        if (Variables.scan_Task && mainTableView.Rows[index].Cells["Owner"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Owner"].Value.ToString() && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["DueDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["DueDate"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
                                     }
                                     else if (!Variables.fileSameSize && !Variables.fileSameDate && Variables.sameSender)
                                     {
-                                        if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["From"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["From"].Value.ToString())
+                                        if (Variables.scan_Mail && mainTableView.Rows[index].Cells["From"].Value.ToString() == mainTableView.Rows[index + 1].Cells["From"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["Organizer"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Organizer"].Value.ToString())
+                                        if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["Organizer"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Organizer"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["Owner"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Owner"].Value.ToString())
+                                        if (Variables.scan_Task && mainTableView.Rows[index].Cells["Owner"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Owner"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
                                     }
                                     else if (!Variables.fileSameSize && Variables.fileSameDate && !Variables.sameSender)
                                     {
-                                        if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["SentOn"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["SentOn"].Value.ToString())
+                                        if (Variables.scan_Mail && mainTableView.Rows[index].Cells["SentOn"].Value.ToString() == mainTableView.Rows[index + 1].Cells["SentOn"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
-                                        if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["EndDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["EndDate"].Value.ToString())
+                                        if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["EndDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["EndDate"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
-                                            duplicateExists = true;
-                                        }
-
-                                        if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["StartDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["StartDate"].Value.ToString() && dispDataGrid.Rows[index].Cells["DueDate"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["DueDate"].Value.ToString())
-                                        {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Notes && dispDataGrid.Rows[index].Cells["LastModificationTime"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["LastModificationTime"].Value.ToString())
+                                        if (Variables.scan_Task && mainTableView.Rows[index].Cells["StartDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["StartDate"].Value.ToString() && mainTableView.Rows[index].Cells["DueDate"].Value.ToString() == mainTableView.Rows[index + 1].Cells["DueDate"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            duplicateExists = true;
+                                        }
+
+                                        if (Variables.scan_Notes && mainTableView.Rows[index].Cells["LastModificationTime"].Value.ToString() == mainTableView.Rows[index + 1].Cells["LastModificationTime"].Value.ToString())
+                                        {
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
                                     }
                                     else if (Variables.fileSameSize && !Variables.fileSameDate && !Variables.sameSender)
                                     {
-                                        if (Variables.scan_Mail && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString())
+                                        if (Variables.scan_Mail && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
-                                        if (Variables.scan_Calendar && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString())
+                                        if (Variables.scan_Calendar && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
-                                            duplicateExists = true;
-                                        }
-
-                                        if (Variables.scan_Task && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString())
-                                        {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
 
-                                        if (Variables.scan_Notes && dispDataGrid.Rows[index].Cells["Size"].Value.ToString() == dispDataGrid.Rows[index + 1].Cells["Size"].Value.ToString())
+                                        if (Variables.scan_Task && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString())
                                         {
-                                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                            duplicateExists = true;
+                                        }
+
+                                        if (Variables.scan_Notes && mainTableView.Rows[index].Cells["Size"].Value.ToString() == mainTableView.Rows[index + 1].Cells["Size"].Value.ToString())
+                                        {
+                                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                             duplicateExists = true;
                                         }
                                     }
@@ -1373,10 +1372,10 @@ namespace DupliFinder
 
                                 if (!Variables.fileSameSize && !Variables.fileSameDate && !Variables.sameSender)
                                 {
-                                    dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                                    dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                                    dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                                    dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                                    mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                                    mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                                    mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                                    mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                                     duplicateExists = true;
                                 }
                             }
@@ -1385,10 +1384,10 @@ namespace DupliFinder
                         // them duplicates.
                         if (Variables.scan_Contacts)
                         {
-                            dispDataGrid.Rows[index].Cells["ContentDuplicate"].Value = true;
-                            dispDataGrid.Rows[index].Cells["DuplicateWith"].Value = index + 1;
-                            dispDataGrid.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
-                            dispDataGrid.Rows[index + 1].Cells["DuplicateWith"].Value = index;
+                            mainTableView.Rows[index].Cells["ContentDuplicate"].Value = true;
+                            mainTableView.Rows[index].Cells["DuplicateWith"].Value = index + 1;
+                            mainTableView.Rows[index + 1].Cells["ContentDuplicate"].Value = true;
+                            mainTableView.Rows[index + 1].Cells["DuplicateWith"].Value = index;
                             duplicateExists = true;
                         }
                         // Cancellation, pause and progress are checked only on rows whose key
@@ -1399,7 +1398,7 @@ namespace DupliFinder
                             return true;
                         }
                         outlook_locker.WaitOne();
-                        Variables.CurrentFile = dispDataGrid.Rows[index].Cells[sortingColumn].Value.ToString();
+                        Variables.CurrentFile = mainTableView.Rows[index].Cells[sortingColumn].Value.ToString();
                         // Maps this loop to 50–75. Index 30 with rows 62 gives 50 + (30 / 60 ×
                         // 100) / 4 = 50 + 12 = 62.
                         int p_Report = 50 + (int)((((float)index / ((float)(rows - 2))) * 100) / 4);
@@ -1421,11 +1420,10 @@ namespace DupliFinder
 
         public void FormulateDuplicateFileGroups(DataGridView dispDataGrid)
         {
-            DataGridView dispDataGrid_tmp = dispDataGrid;
             // This grid shows the same sorted DefaultView, so its row indexes match the
             // DuplicateWith values. Its AllowUserToAddRows is off, so Rows.Count equals the item
             // count.
-            dispDataGrid_tmp.DataSource = Variables.filetable;
+            dispDataGrid.DataSource = Variables.filetable;
             int highValue = -1, duplicateGroup_Cnt = 0, index = 0;
 
             // Walks runs of marked rows. A run stays one group while each row's DuplicateWith
@@ -1437,19 +1435,19 @@ namespace DupliFinder
             {
                 // An empty DuplicateWith means the row matched neither neighbour; a null cell
                 // prints as an empty string.
-                if (dispDataGrid_tmp.Rows[index].Cells["DuplicateWith"].Value.ToString() != "")
+                if (dispDataGrid.Rows[index].Cells["DuplicateWith"].Value.ToString() != "")
                 {
-                    highValue = int.Parse(dispDataGrid_tmp.Rows[index].Cells["DuplicateWith"].Value.ToString());
+                    highValue = int.Parse(dispDataGrid.Rows[index].Cells["DuplicateWith"].Value.ToString());
                     int index1;
 
-                    for (index1 = index + 1; index1 < Variables.filetable.Rows.Count && dispDataGrid_tmp.Rows[index1].Cells["DuplicateWith"].Value.ToString() != ""; index1++)
+                    for (index1 = index + 1; index1 < Variables.filetable.Rows.Count && dispDataGrid.Rows[index1].Cells["DuplicateWith"].Value.ToString() != ""; index1++)
                     {
-                        if (Math.Abs(highValue - int.Parse(dispDataGrid_tmp.Rows[index1].Cells["DuplicateWith"].Value.ToString())) != 1)
+                        if (Math.Abs(highValue - int.Parse(dispDataGrid.Rows[index1].Cells["DuplicateWith"].Value.ToString())) != 1)
                             break;
-                        dispDataGrid_tmp.Rows[index1].Cells["GroupID"].Value = duplicateGroup_Cnt;
-                        highValue = int.Parse(dispDataGrid_tmp.Rows[index1].Cells["DuplicateWith"].Value.ToString());
+                        dispDataGrid.Rows[index1].Cells["GroupID"].Value = duplicateGroup_Cnt;
+                        highValue = int.Parse(dispDataGrid.Rows[index1].Cells["DuplicateWith"].Value.ToString());
                     }
-                    dispDataGrid_tmp.Rows[index].Cells["GroupID"].Value = duplicateGroup_Cnt;
+                    dispDataGrid.Rows[index].Cells["GroupID"].Value = duplicateGroup_Cnt;
                     // Continues at the first row after the run, so every row gets at most one
                     // GroupID, and ids count up from 0 in view order.
                     index = index1;
@@ -1472,8 +1470,7 @@ namespace DupliFinder
             // duplicateGroup now refers to the same table as filetable; the layout built for it in
             // the constructor is no longer used.
             Variables.duplicateGroup = Variables.filetable;
-            DataGridView dispDataGrid_tmp = dispDataGrid;
-            dispDataGrid_tmp.DataSource = Variables.duplicateGroup;
+            dispDataGrid.DataSource = Variables.duplicateGroup;
 
 
             DataTable outTable = new DataTable();
@@ -1556,34 +1553,34 @@ namespace DupliFinder
             }
 
             int cur_groupID = -1;
-            for (int rowIndex = 0; rowIndex < dispDataGrid_tmp.Rows.Count; rowIndex++)
+            for (int rowIndex = 0; rowIndex < dispDataGrid.Rows.Count; rowIndex++)
             {
                 // Only grouped rows are copied; rows with an empty GroupID matched nothing.
-                if (dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString() != "")
+                if (dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString() != "")
                 {
                     // Group members are contiguous in view order, so a header is emitted exactly
                     // when the GroupID changes.
-                    if (cur_groupID != int.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString()))
+                    if (cur_groupID != int.Parse(dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString()))
                     {
                         if (!Variables.scan_Contacts)
                         {
                             // Rows.Add with fewer values than columns leaves the remaining columns
                             // null. The null GroupID is what later marks this row as a header.
-                            outTable.Rows.Add(false, dispDataGrid_tmp.Rows[rowIndex].Cells["Subject"].Value.ToString(), null, null, null, null, null, null);
-                            cur_groupID = int.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString());
+                            outTable.Rows.Add(false, dispDataGrid.Rows[rowIndex].Cells["Subject"].Value.ToString(), null, null, null, null, null, null);
+                            cur_groupID = int.Parse(dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString());
                         }
 
                         if (Variables.scan_Contacts)
                         {
                             if (Variables.sameNameMode || Variables.sameNickName)
                             {
-                                outTable.Rows.Add(false, dispDataGrid_tmp.Rows[rowIndex].Cells["FullName"].Value.ToString(), null, null, null, null, null, null);
-                                cur_groupID = int.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString());
+                                outTable.Rows.Add(false, dispDataGrid.Rows[rowIndex].Cells["FullName"].Value.ToString(), null, null, null, null, null, null);
+                                cur_groupID = int.Parse(dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString());
                             }
                             if (Variables.sameContentMode)
                             {
-                                outTable.Rows.Add(false, dispDataGrid_tmp.Rows[rowIndex].Cells["E-Mail"].Value.ToString(), null, null, null, null, null, null);
-                                cur_groupID = int.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString());
+                                outTable.Rows.Add(false, dispDataGrid.Rows[rowIndex].Cells["E-Mail"].Value.ToString(), null, null, null, null, null, null);
+                                cur_groupID = int.Parse(dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString());
                             }
 
                         }
@@ -1591,7 +1588,7 @@ namespace DupliFinder
                         // display.
                         Variables.DuplicateGroupFound = "" + cur_groupID;
                     }
-                    long size = long.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["Size"].Value.ToString());
+                    long size = long.Parse(dispDataGrid.Rows[rowIndex].Cells["Size"].Value.ToString());
                     Variables.Total_Size += size;
 
                     string converted = string.Empty;
@@ -1627,44 +1624,44 @@ namespace DupliFinder
 
                     if (Variables.scan_Mail)
                     {
-                        outTable.Rows.Add(false, dispDataGrid_tmp.Rows[rowIndex].Cells["Subject"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["From"].Value.ToString(),
-                            DateTime.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["SentOn"].Value.ToString()), converted, int.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString()),
-                            dispDataGrid_tmp.Rows[rowIndex].Cells["EntryID"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["Path"].Value.ToString());
+                        outTable.Rows.Add(false, dispDataGrid.Rows[rowIndex].Cells["Subject"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["From"].Value.ToString(),
+                            DateTime.Parse(dispDataGrid.Rows[rowIndex].Cells["SentOn"].Value.ToString()), converted, int.Parse(dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString()),
+                            dispDataGrid.Rows[rowIndex].Cells["EntryID"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["Path"].Value.ToString());
                         Variables.TotalFiles++;
                     }
 
                     if (Variables.scan_Calendar)
                     {
-                        outTable.Rows.Add(false, dispDataGrid_tmp.Rows[rowIndex].Cells["Subject"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["Organizer"].Value.ToString(),
-                            DateTime.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["StartDate"].Value.ToString()), DateTime.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["EndDate"].Value.ToString()),
-                            converted, int.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString()), dispDataGrid_tmp.Rows[rowIndex].Cells["EntryID"].Value.ToString(),
-                            dispDataGrid_tmp.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["Path"].Value.ToString());
+                        outTable.Rows.Add(false, dispDataGrid.Rows[rowIndex].Cells["Subject"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["Organizer"].Value.ToString(),
+                            DateTime.Parse(dispDataGrid.Rows[rowIndex].Cells["StartDate"].Value.ToString()), DateTime.Parse(dispDataGrid.Rows[rowIndex].Cells["EndDate"].Value.ToString()),
+                            converted, int.Parse(dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString()), dispDataGrid.Rows[rowIndex].Cells["EntryID"].Value.ToString(),
+                            dispDataGrid.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["Path"].Value.ToString());
                         Variables.TotalFiles++;
                     }
 
                     if (Variables.scan_Task)
                     {
-                        outTable.Rows.Add(false, dispDataGrid_tmp.Rows[rowIndex].Cells["Subject"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["Owner"].Value.ToString(),
-                            DateTime.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["StartDate"].Value.ToString()), DateTime.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["DueDate"].Value.ToString()),
-                            converted, dispDataGrid_tmp.Rows[rowIndex].Cells["Status"].Value.ToString(), int.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString()),
-                            dispDataGrid_tmp.Rows[rowIndex].Cells["EntryID"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["Path"].Value.ToString());
+                        outTable.Rows.Add(false, dispDataGrid.Rows[rowIndex].Cells["Subject"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["Owner"].Value.ToString(),
+                            DateTime.Parse(dispDataGrid.Rows[rowIndex].Cells["StartDate"].Value.ToString()), DateTime.Parse(dispDataGrid.Rows[rowIndex].Cells["DueDate"].Value.ToString()),
+                            converted, dispDataGrid.Rows[rowIndex].Cells["Status"].Value.ToString(), int.Parse(dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString()),
+                            dispDataGrid.Rows[rowIndex].Cells["EntryID"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["Path"].Value.ToString());
                         Variables.TotalFiles++;
                     }
 
                     if (Variables.scan_Notes)
                     {
-                        outTable.Rows.Add(false, dispDataGrid_tmp.Rows[rowIndex].Cells["Subject"].Value.ToString(), DateTime.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["CreationTime"].Value.ToString()),
-                            converted, DateTime.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["LastModificationTime"].Value.ToString()), int.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString()),
-                            dispDataGrid_tmp.Rows[rowIndex].Cells["EntryID"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["Path"].Value.ToString());
+                        outTable.Rows.Add(false, dispDataGrid.Rows[rowIndex].Cells["Subject"].Value.ToString(), DateTime.Parse(dispDataGrid.Rows[rowIndex].Cells["CreationTime"].Value.ToString()),
+                            converted, DateTime.Parse(dispDataGrid.Rows[rowIndex].Cells["LastModificationTime"].Value.ToString()), int.Parse(dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString()),
+                            dispDataGrid.Rows[rowIndex].Cells["EntryID"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["Path"].Value.ToString());
                         Variables.TotalFiles++;
                     }
 
                     if (Variables.scan_Contacts)
                     {
-                        outTable.Rows.Add(false, dispDataGrid_tmp.Rows[rowIndex].Cells["FullName"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["E-Mail"].Value.ToString(),
-                            dispDataGrid_tmp.Rows[rowIndex].Cells["NickName"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["Company"].Value.ToString(),
-                            converted, dispDataGrid_tmp.Rows[rowIndex].Cells["Phone"].Value.ToString(),int.Parse(dispDataGrid_tmp.Rows[rowIndex].Cells["GroupID"].Value.ToString()),dispDataGrid_tmp.Rows[rowIndex].Cells["EntryID"].Value.ToString(), 
-                            dispDataGrid_tmp.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid_tmp.Rows[rowIndex].Cells["Path"].Value.ToString());
+                        outTable.Rows.Add(false, dispDataGrid.Rows[rowIndex].Cells["FullName"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["E-Mail"].Value.ToString(),
+                            dispDataGrid.Rows[rowIndex].Cells["NickName"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["Company"].Value.ToString(),
+                            converted, dispDataGrid.Rows[rowIndex].Cells["Phone"].Value.ToString(),int.Parse(dispDataGrid.Rows[rowIndex].Cells["GroupID"].Value.ToString()),dispDataGrid.Rows[rowIndex].Cells["EntryID"].Value.ToString(), 
+                            dispDataGrid.Rows[rowIndex].Cells["StoreID"].Value.ToString(), dispDataGrid.Rows[rowIndex].Cells["Path"].Value.ToString());
                         Variables.TotalFiles++;
                     }
                 }
@@ -1676,10 +1673,10 @@ namespace DupliFinder
                     return outTable;
                 }
                 outlook_locker.WaitOne();
-                Variables.CurrentFile = dispDataGrid_tmp.Rows[rowIndex].Cells["Path"].Value.ToString();
+                Variables.CurrentFile = dispDataGrid.Rows[rowIndex].Cells["Path"].Value.ToString();
 
                 // Maps this loop to 75–100. Row 50 of 200 gives 75 + (0.25 × 100) / 4 = 81.
-                int p_Report = 75 + (int)((((float)rowIndex / (float)dispDataGrid_tmp.Rows.Count) * 100) / 4);
+                int p_Report = 75 + (int)((((float)rowIndex / (float)dispDataGrid.Rows.Count) * 100) / 4);
                 if (p_Report > highestPercentageReached)
                 {
                     highestPercentageReached = p_Report;
