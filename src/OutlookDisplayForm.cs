@@ -407,7 +407,6 @@ namespace DupliFinder
                 bckWrkr1.ReportProgress(20);
 
                 int cnt1 = 0;
-                MethodInvoker MI = null;
                 // Rows with an empty GroupID are the group header rows built in
                 // DisplayDuplicateGroup. Their Select cell is aligned MiddleLeft and member rows
                 // MiddleCenter. The check box handlers use that alignment to tell headers from
@@ -418,11 +417,11 @@ namespace DupliFinder
                     outlook_locker.WaitOne();
                     // Maps the row loop to 20–100. Row 40 of 100 gives 20 + (0.4 / 1.25) × 100 =
                     // 52, and the last row gives 100.
-                    int p_Report1 = 20 + (int)((((float)cnt1 / (float)dispDataGrid.Rows.Count) / 1.25) * 100);
+                    int p_Report1 = 20 + (int)((((float)cnt1 / dispDataGrid.Rows.Count) / 1.25) * 100);
                     bckWrkr1.ReportProgress(p_Report1);
 
                     outlook_locker.WaitOne();
-                    dispDataGrid.Invoke(MI = delegate()
+                    dispDataGrid.Invoke(new MethodInvoker(delegate()
                     {
                         if (dispDataGrid.Rows[index].Cells["GroupID"].Value.ToString() == string.Empty)
                         {
@@ -437,14 +436,14 @@ namespace DupliFinder
                         }
                         else
                             dispDataGrid.Rows[index].Cells["Select"].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    });
+                    }));
 
 
                 }
                 outlook_locker.WaitOne();
                 bckWrkr1.ReportProgress(90);
 
-                dispDataGrid.Invoke(MI = delegate()
+                dispDataGrid.Invoke(new MethodInvoker(delegate()
                 {
                     dispDataGrid.AutoResizeColumns();
                     dispDataGrid.Columns["Select"].Width = 80;
@@ -464,7 +463,7 @@ namespace DupliFinder
                         else
                             dispDataGrid.Columns[index].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                     }
-                });
+                }));
 
                 outlook_locker.WaitOne();
                 bckWrkr1.ReportProgress(95);
@@ -617,7 +616,7 @@ namespace DupliFinder
 
             bool res = DuplicateContextMasterCheck(mainTableView, w, e);
             if (!res)
-                Variables.DuplicateGroupFound = "" + (-1);
+                Variables.DuplicateGroupFound = "-1";
             FormulateDuplicateFileGroups(dispDataGrid);
             dispDataGrid.DataSource = DisplayDuplicateGroup(dispDataGrid, w, e);
             dispDataGrid.Columns["Select"].DisplayIndex = 0;
@@ -690,7 +689,7 @@ namespace DupliFinder
                                     // Scales this folder's progress into its share. With
                                     // numDivisions 12, half of the items give 0.5 × 12 = 6,
                                     // which is added to the band start held in p_Report.
-                                    int tmp_p_Report = (int)(((float)cnt / (float)outLookFolder.Items.Count) * numDivisions);
+                                    int tmp_p_Report = (int)(((float)cnt / outLookFolder.Items.Count) * numDivisions);
 
                                     if (tmp_p_Report < numDivisions)
                                         p_Report1 = p_Report + tmp_p_Report;
@@ -716,8 +715,8 @@ namespace DupliFinder
                                     if (cnt == outLookFolder.Items.Count)
                                     {
                                         p_Report = highestPercentageReached;
-                                        if (highestPercentageReached != Prev_p_Report + (int)(numDivisions))
-                                            highestPercentageReached = Prev_p_Report + (int)(numDivisions);
+                                        if (highestPercentageReached != Prev_p_Report + numDivisions)
+                                            highestPercentageReached = Prev_p_Report + numDivisions;
                                     }
                                 }
                                 catch (Exception ex)
@@ -736,8 +735,7 @@ namespace DupliFinder
                                 return;
                             }
                             outlook_locker.WaitOne();
-                            int tmp_p_Report = 0;
-                            tmp_p_Report = (highestPercentageReached + numDivisions);
+                            int tmp_p_Report = highestPercentageReached + numDivisions;
                             if (tmp_p_Report > highestPercentageReached)
                             {
                                 highestPercentageReached = tmp_p_Report;
@@ -789,7 +787,7 @@ namespace DupliFinder
                             }
                             outlook_locker.WaitOne();
                             Variables.CurrentFile = outLookFolder.FullFolderPath + "\\" + appointItem.Subject;              //Used to update current action status
-                            int p_Report = (int)((((float)cnt / (float)outLookFolder.Items.Count) * 100) / 2);
+                            int p_Report = (int)((((float)cnt / outLookFolder.Items.Count) * 100) / 2);
 
                             if (p_Report > highestPercentageReached)
                             {
@@ -832,7 +830,7 @@ namespace DupliFinder
                             }
                             outlook_locker.WaitOne();
                             Variables.CurrentFile = outLookFolder.FullFolderPath + "\\" + taskItem.Subject;              //Used to update current action status
-                            int p_Report = (int)((((float)cnt / (float)outLookFolder.Items.Count) * 100) / 2);
+                            int p_Report = (int)((((float)cnt / outLookFolder.Items.Count) * 100) / 2);
 
                             if (p_Report > highestPercentageReached)
                             {
@@ -875,7 +873,7 @@ namespace DupliFinder
                             }
                             outlook_locker.WaitOne();
                             Variables.CurrentFile = outLookFolder.FullFolderPath + "\\" + noteItem.Subject;              //Used to update current action status
-                            int p_Report = (int)((((float)cnt / (float)outLookFolder.Items.Count) * 100) / 2);
+                            int p_Report = (int)((((float)cnt / outLookFolder.Items.Count) * 100) / 2);
 
                             if (p_Report > highestPercentageReached)
                             {
@@ -919,7 +917,7 @@ namespace DupliFinder
                             }
                             outlook_locker.WaitOne();
                             Variables.CurrentFile = outLookFolder.FullFolderPath + "\\" + contactItem.FullName;              //Used to update current action status
-                            int p_Report = (int)((((float)cnt / (float)outLookFolder.Items.Count) * 100) / 2);
+                            int p_Report = (int)((((float)cnt / outLookFolder.Items.Count) * 100) / 2);
 
                             if (p_Report > highestPercentageReached)
                             {
@@ -1009,7 +1007,7 @@ namespace DupliFinder
                                 // In content mode, items with equal Size (for mail, the HTML body
                                 // length) are then compared body to body. Only when the bodies
                                 // match are the date and sender options applied.
-                                if (CompareOutlookItem(item1_entryID, item1_storeID, item2_entryID, item2_storeID) == true)                                                     //Body math
+                                if (CompareOutlookItem(item1_entryID, item1_storeID, item2_entryID, item2_storeID) == true)                                                     //Body match
                                 {
                                     if (Variables.fileSameDate || Variables.sameSender)
                                     {
@@ -1401,7 +1399,7 @@ namespace DupliFinder
                         Variables.CurrentFile = mainTableView.Rows[index].Cells[sortingColumn].Value.ToString();
                         // Maps this loop to 50–75. Index 30 with rows 62 gives 50 + (30 / 60 ×
                         // 100) / 4 = 50 + 12 = 62.
-                        int p_Report = 50 + (int)((((float)index / ((float)(rows - 2))) * 100) / 4);
+                        int p_Report = 50 + (int)((((float)index / (rows - 2)) * 100) / 4);
                         if (p_Report > highestPercentageReached)
                         {
                             highestPercentageReached = p_Report;
@@ -1676,7 +1674,7 @@ namespace DupliFinder
                 Variables.CurrentFile = dispDataGrid.Rows[rowIndex].Cells["Path"].Value.ToString();
 
                 // Maps this loop to 75–100. Row 50 of 200 gives 75 + (0.25 × 100) / 4 = 81.
-                int p_Report = 75 + (int)((((float)rowIndex / (float)dispDataGrid.Rows.Count) * 100) / 4);
+                int p_Report = 75 + (int)((((float)rowIndex / dispDataGrid.Rows.Count) * 100) / 4);
                 if (p_Report > highestPercentageReached)
                 {
                     highestPercentageReached = p_Report;
@@ -1736,11 +1734,11 @@ namespace DupliFinder
                         }
                     }
                 }
-                int flag = 0;
+                int uncheckedMember = 0;
                 int element = 0;
                 if (dispDataGrid.Rows[count].Cells[0].Style.Alignment == DataGridViewContentAlignment.MiddleCenter && bool.Parse(dispDataGrid.Rows[count].Cells[0].Value.ToString()))
                 {
-                    flag = 0;
+                    uncheckedMember = 0;
                     // Walks up to the group's header (element), noting any unchecked member above.
                     // The next loop checks members below until it reaches a non-member row.
                     for (int x = count; x > 0; x--)
@@ -1753,7 +1751,7 @@ namespace DupliFinder
                                 break;
                             }
                             else if (!bool.Parse(dispDataGrid.Rows[x - 1].Cells[0].Value.ToString()))
-                                flag = 1;
+                                uncheckedMember = 1;
                         }
                     }
 
@@ -1764,11 +1762,10 @@ namespace DupliFinder
                             if (dispDataGrid.Rows[x + 1].Cells[0].Style.Alignment != DataGridViewContentAlignment.MiddleCenter)
                                 break;
                             else if (!bool.Parse(dispDataGrid.Rows[x + 1].Cells[0].Value.ToString()))
-                                flag = 1;
+                                uncheckedMember = 1;
                         }
                     }
-                    // flag 0 means no unchecked member was seen in the group.
-                    if (flag == 0)
+                    if (uncheckedMember == 0)
                         dispDataGrid.Rows[element].Cells[0].Value = true;
                     else
                         dispDataGrid.Rows[element].Cells[0].Value = false;
@@ -1826,11 +1823,11 @@ namespace DupliFinder
                         }
                     }
                 }
-                int flag = 0;
+                int uncheckedMember = 0;
                 int element = 0;
                 if (dispDataGrid.Rows[count].Cells[0].Style.Alignment == DataGridViewContentAlignment.MiddleCenter && bool.Parse(dispDataGrid.Rows[count].Cells[0].Value.ToString()))
                 {
-                    flag = 0;
+                    uncheckedMember = 0;
                     for (int x = count; x > 0; x--)
                     {
                         if (x - 1 >= 0)
@@ -1841,7 +1838,7 @@ namespace DupliFinder
                                 break;
                             }
                             else if (!bool.Parse(dispDataGrid.Rows[x - 1].Cells[0].Value.ToString()))
-                                flag = 1;
+                                uncheckedMember = 1;
                         }
                     }
 
@@ -1852,10 +1849,10 @@ namespace DupliFinder
                             if (dispDataGrid.Rows[x + 1].Cells[0].Style.Alignment != DataGridViewContentAlignment.MiddleCenter)
                                 break;
                             else if (!bool.Parse(dispDataGrid.Rows[x + 1].Cells[0].Value.ToString()))
-                                flag = 1;
+                                uncheckedMember = 1;
                         }
                     }
-                    if (flag == 0)
+                    if (uncheckedMember == 0)
                         dispDataGrid.Rows[element].Cells[0].Value = true;
                     else
                         dispDataGrid.Rows[element].Cells[0].Value = false;
@@ -1921,14 +1918,14 @@ namespace DupliFinder
         /// others. Two items that both have no body compare equal. Contacts have no branch here and
         /// always give false.
         /// </summary>
-        public bool CompareOutlookItem(string itemEntryID1, string itemSotreID1, string itemEntryID2, string itemSotreID2)
+        public bool CompareOutlookItem(string itemEntryID1, string itemStoreID1, string itemEntryID2, string itemStoreID2)
         {
             if (Variables.scan_Mail)
             {
                 Microsoft.Office.Interop.Outlook.MailItem item1;
                 Microsoft.Office.Interop.Outlook.MailItem item2;
-                item1 = (Microsoft.Office.Interop.Outlook.MailItem)ns.GetItemFromID(itemEntryID1, itemSotreID1);
-                item2 = (Microsoft.Office.Interop.Outlook.MailItem)ns.GetItemFromID(itemEntryID2, itemSotreID2);
+                item1 = (Microsoft.Office.Interop.Outlook.MailItem)ns.GetItemFromID(itemEntryID1, itemStoreID1);
+                item2 = (Microsoft.Office.Interop.Outlook.MailItem)ns.GetItemFromID(itemEntryID2, itemStoreID2);
                 string item1_tmp = item1.HTMLBody;
                 string item2_tmp = item2.HTMLBody;
                 int res = string.Compare(item1_tmp, item2_tmp, true, CultureInfo.CurrentCulture);
@@ -1950,8 +1947,8 @@ namespace DupliFinder
             {
                 Microsoft.Office.Interop.Outlook.AppointmentItem item1;
                 Microsoft.Office.Interop.Outlook.AppointmentItem item2;
-                item1 = (Microsoft.Office.Interop.Outlook.AppointmentItem)ns.GetItemFromID(itemEntryID1, itemSotreID1);
-                item2 = (Microsoft.Office.Interop.Outlook.AppointmentItem)ns.GetItemFromID(itemEntryID2, itemSotreID2);
+                item1 = (Microsoft.Office.Interop.Outlook.AppointmentItem)ns.GetItemFromID(itemEntryID1, itemStoreID1);
+                item2 = (Microsoft.Office.Interop.Outlook.AppointmentItem)ns.GetItemFromID(itemEntryID2, itemStoreID2);
                 string item1_tmp = item1.Body;
                 string item2_tmp = item2.Body;
                 int res = string.Compare(item1_tmp, item2_tmp, true, CultureInfo.CurrentCulture);
@@ -1971,8 +1968,8 @@ namespace DupliFinder
             {
                 Microsoft.Office.Interop.Outlook.TaskItem item1;
                 Microsoft.Office.Interop.Outlook.TaskItem item2;
-                item1 = (Microsoft.Office.Interop.Outlook.TaskItem)ns.GetItemFromID(itemEntryID1, itemSotreID1);
-                item2 = (Microsoft.Office.Interop.Outlook.TaskItem)ns.GetItemFromID(itemEntryID2, itemSotreID2);
+                item1 = (Microsoft.Office.Interop.Outlook.TaskItem)ns.GetItemFromID(itemEntryID1, itemStoreID1);
+                item2 = (Microsoft.Office.Interop.Outlook.TaskItem)ns.GetItemFromID(itemEntryID2, itemStoreID2);
                 string item1_tmp = item1.Body;
                 string item2_tmp = item2.Body;
                 int res = string.Compare(item1_tmp, item2_tmp, true, CultureInfo.CurrentCulture);
@@ -1992,8 +1989,8 @@ namespace DupliFinder
             {
                 Microsoft.Office.Interop.Outlook.NoteItem item1;
                 Microsoft.Office.Interop.Outlook.NoteItem item2;
-                item1 = (Microsoft.Office.Interop.Outlook.NoteItem)ns.GetItemFromID(itemEntryID1, itemSotreID1);
-                item2 = (Microsoft.Office.Interop.Outlook.NoteItem)ns.GetItemFromID(itemEntryID2, itemSotreID2);
+                item1 = (Microsoft.Office.Interop.Outlook.NoteItem)ns.GetItemFromID(itemEntryID1, itemStoreID1);
+                item2 = (Microsoft.Office.Interop.Outlook.NoteItem)ns.GetItemFromID(itemEntryID2, itemStoreID2);
                 string item1_tmp = item1.Body;
                 string item2_tmp = item2.Body;
                 int res = string.Compare(item1_tmp, item2_tmp, true, CultureInfo.CurrentCulture);
