@@ -174,8 +174,7 @@ namespace DupliFinder
                         // of the tree. The match is case-sensitive.
                         if (!ns.Folders[folderName].Name.Contains("Mailbox") && !ns.Folders[folderName].Name.Contains("Public"))
                         {
-                            TreeNode rootNode = null;
-                            rootNode = outlookTreeView.Nodes.Add(ns.Folders[folderName].Name, ns.Folders[folderName].Name);
+                            TreeNode rootNode = outlookTreeView.Nodes.Add(ns.Folders[folderName].Name, ns.Folders[folderName].Name);
                             // The tag joins EntryID and StoreID with '@'. This string is what
                             // GetSelectedFolders hands to the results form.
                             rootNode.Tag = ns.Folders[folderName].EntryID + "@" + ns.Folders[folderName].StoreID;
@@ -396,12 +395,10 @@ namespace DupliFinder
         public bool checkOutlookExists()
         {
             Process[] processList = Process.GetProcesses();
-            string tempName = "OUTLOOK";
-            tempName.ToLower();
 
             foreach (Process process in processList)
             {
-                if (process.ProcessName.Equals(tempName))
+                if (process.ProcessName.Equals("OUTLOOK"))
                 {
                     return true;
                 }
