@@ -129,16 +129,15 @@ namespace DupliFinder
                     _tmpReadFileStream.Close();
 
                     GCHandle gch = System.Runtime.InteropServices.GCHandle.Alloc(private_key, GCHandleType.Pinned);
-                    String tmpConversionParam = private_key;
-                    DESCryptoServiceProvider des2 = new DESCryptoServiceProvider();
+                    DESCryptoServiceProvider des = new DESCryptoServiceProvider();
 
-                    des2.Key = UnicodeEncoding.ASCII.GetBytes(tmpConversionParam);
-                    des2.IV = UnicodeEncoding.ASCII.GetBytes(tmpConversionParam);
+                    des.Key = Encoding.ASCII.GetBytes(private_key);
+                    des.IV = Encoding.ASCII.GetBytes(private_key);
 
                     string fileName = pathTxtBox.Text + "\\RestoreData.txt";
                     FileStream fStreamIn = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 
-                    ICryptoTransform decryptor = des2.CreateDecryptor();
+                    ICryptoTransform decryptor = des.CreateDecryptor();
                     CryptoStream csDecrypted = new CryptoStream(fStreamIn, decryptor, CryptoStreamMode.Read);
                     StreamReader srDecrypted = new StreamReader(csDecrypted);
                     text = srDecrypted.ReadToEnd();
@@ -161,18 +160,18 @@ namespace DupliFinder
             if (text != null && text.Length > 0)
             {
                 text = text.Replace("\r\n", "@endofoneentry@");
-                String tmpReplaceWith = "@keyvalueseperator@";
-                String tmpEndOneEntry = "@endofoneentry@";
-                string[] contents = text.Split(new string[] { tmpEndOneEntry }, StringSplitOptions.None);
+                String keyValueSeparator = "@keyvalueseperator@";
+                String entrySeparator = "@endofoneentry@";
+                string[] contents = text.Split(new string[] { entrySeparator }, StringSplitOptions.None);
 
                 storeFileRestoreInformation = new Hashtable();
 
                 for (int k = 0; k < contents.Length - 1; k++)
                 {
-                    string[] _tmp = contents[k].Split(new string[] { tmpReplaceWith }, StringSplitOptions.None);
+                    string[] keyAndValue = contents[k].Split(new string[] { keyValueSeparator }, StringSplitOptions.None);
 
-                    string key = _tmp[0];
-                    string value = _tmp[1];
+                    string key = keyAndValue[0];
+                    string value = keyAndValue[1];
 
                     string[] tmpKeyArray = key.Split(new string[] { "~UNI~" }, StringSplitOptions.None);
                     string[] tmpValueArray = value.Split(new string[] { "~UNI~" }, StringSplitOptions.None);
@@ -203,21 +202,21 @@ namespace DupliFinder
                 }
                 CreateGrid_Table();
 
-                string _tmpPath = "";
+                string restoreFolder = "";
                 if (storeFileRestoreInformation.Count > 0)
                 {
-                    foreach (DictionaryEntry k in storeFileRestoreInformation)
+                    foreach (DictionaryEntry entry in storeFileRestoreInformation)
                     {
-                        _tmpPath = Path.GetDirectoryName(k.Key.ToString());
+                        restoreFolder = Path.GetDirectoryName(entry.Key.ToString());
                         string value = null;
-                        if (File.Exists(k.Key.ToString()))
+                        if (File.Exists(entry.Key.ToString()))
                         {
-                            value = (string)k.Value;
+                            value = (string)entry.Value;
 
                             try
                             {
-                                System.IO.File.Move(k.Key.ToString(), value);
-                                table.Rows.Add(System.IO.Path.GetFileNameWithoutExtension(value), value, "Succeeded", "Restored From " + Path.GetDirectoryName(k.Key.ToString()));
+                                System.IO.File.Move(entry.Key.ToString(), value);
+                                table.Rows.Add(System.IO.Path.GetFileNameWithoutExtension(value), value, "Succeeded", "Restored From " + Path.GetDirectoryName(entry.Key.ToString()));
                             }
                             catch (Exception _ex)
                             {
@@ -227,7 +226,7 @@ namespace DupliFinder
                         }
                         else
                         {
-                            value = (string)k.Value;
+                            value = (string)entry.Value;
                             table.Rows.Add(System.IO.Path.GetFileNameWithoutExtension(value), value, "Failed", "File does not exists");
                         }
                     }
@@ -255,8 +254,8 @@ namespace DupliFinder
                 tmpData.Columns["FileFullName"].ReadOnly = true;
                 try
                 {
-                    System.IO.File.Delete(_tmpPath + "\\RestoreData.txt");
-                    System.IO.File.Delete(_tmpPath + "\\RestoreDataInfo.txt");
+                    System.IO.File.Delete(restoreFolder + "\\RestoreData.txt");
+                    System.IO.File.Delete(restoreFolder + "\\RestoreDataInfo.txt");
                 }
                 catch
                 {
