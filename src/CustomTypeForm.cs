@@ -17,7 +17,7 @@ namespace DupliFinder
 		private System.Windows.Forms.Panel   panel1;
 		private System.Windows.Forms.TreeView typeTreeView;
 		private System.Windows.Forms.DataGridView fileTypeDataView;
-		private System.Windows.Forms.Button onBtn;
+		private System.Windows.Forms.Button okBtn;
 		private System.Windows.Forms.Button cancelBtn;
 		private System.Windows.Forms.Button plusBtn;
 		private System.Windows.Forms.Button minusBtn;
@@ -35,7 +35,7 @@ namespace DupliFinder
 		{
 			this.BackColor=Variables.CommonColor;
 			Variables.customFormats.Clear();
-			// The "opened" flag is set only by OnBtnClick after a confirm that yields at least one
+			// The "opened" flag is set only by OkBtnClick after a confirm that yields at least one
 			// format. Before that, the tree is built here and the custom list starts empty.
 			if(!FrontForm.CustomTypeOpenedOnce.Equals("opened")){
 				FrontForm.storeCustomTyped=new ArrayList();
@@ -183,7 +183,7 @@ namespace DupliFinder
 			}
 		}
 		
-		void OnBtnClick(object sender, System.EventArgs e)
+		void OkBtnClick(object sender, System.EventArgs e)
 		{
 			// GetSelectedFormats selects the root node. That raises BeforeSelect, which saves the
 			// grid's edits into Variables before the lists are read. formats is copied before the
@@ -211,16 +211,16 @@ namespace DupliFinder
 			if(str!="" && !str.Contains(".")){
 				fileTypeDataView.Rows[e.RowIndex].Cells[1].Value="*."+str;
 			}
-			//if duplicate foramt is mentioned show an Information.
-			int valid=0;
+			//if duplicate format is mentioned show an Information.
+			int duplicate=0;
 		    foreach(DataGridViewRow type in fileTypeDataView.Rows){
         		// Only column 1, the pattern, is compared. The edited row itself is skipped, and an
         		// empty pattern is no duplicate.
         		if(e.RowIndex!=type.Index && str!="" && type.Cells[1].Value.ToString()==str){
-        			valid=1;
+        			duplicate=1;
         		}
         	}
-            if(valid==1){
+            if(duplicate==1){
             	MessageBox.Show(this,"File Format already exists!","Information!",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
         		fileTypeDataView.Rows[e.RowIndex].Cells[1].Value="";
 			}
@@ -269,14 +269,14 @@ namespace DupliFinder
     					// A parent becomes checked only when all of its children are checked. For
     					// example, checking the last unchecked group of eight also checks
     					// ScanTypes.
-    					int child=0;
+    					int uncheckedChild=0;
     					foreach(TreeNode siblingNode in e.Node.Parent.Nodes){
     						if(siblingNode.Checked==false){
-    							child=1;
+    							uncheckedChild=1;
     							break;
     						}
     					}
-    					if(child==0){
+    					if(uncheckedChild==0){
     						e.Node.Parent.Checked=true;
     					}
     					TreeNode node=null;
@@ -289,14 +289,14 @@ namespace DupliFinder
     				    	if(node==null){
     				    		break;
     				    	}
-    				    	child=0;
+    				    	uncheckedChild=0;
     				    	foreach(TreeNode tempNode in node.Nodes){
         						if(tempNode.Checked==false){
-        							child=1;
+        							uncheckedChild=1;
         							break;
         						}
         					}
-    				    	if(child==0){
+    				    	if(uncheckedChild==0){
     							node.Checked=true;
     						}
     				    	if(node.Parent==null)
@@ -475,7 +475,7 @@ namespace DupliFinder
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.typeTreeView = new System.Windows.Forms.TreeView();
 			this.fileTypeDataView = new System.Windows.Forms.DataGridView();
-			this.onBtn = new System.Windows.Forms.Button();
+			this.okBtn = new System.Windows.Forms.Button();
 			this.cancelBtn = new System.Windows.Forms.Button();
 			this.plusBtn = new System.Windows.Forms.Button();
 			this.minusBtn = new System.Windows.Forms.Button();
@@ -526,15 +526,15 @@ namespace DupliFinder
 			this.fileTypeDataView.TabIndex = 1;
 			this.fileTypeDataView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.FileTypeDataViewCellValueChanged);
 			// 
-			// onBtn
+			// okBtn
 			// 
-			this.onBtn.Location = new System.Drawing.Point(238, 291);
-			this.onBtn.Name = "onBtn";
-			this.onBtn.Size = new System.Drawing.Size(75, 23);
-			this.onBtn.TabIndex = 2;
-			this.onBtn.Text = "OK";
-			this.onBtn.UseVisualStyleBackColor = true;
-			this.onBtn.Click += new System.EventHandler(this.OnBtnClick);
+			this.okBtn.Location = new System.Drawing.Point(238, 291);
+			this.okBtn.Name = "okBtn";
+			this.okBtn.Size = new System.Drawing.Size(75, 23);
+			this.okBtn.TabIndex = 2;
+			this.okBtn.Text = "OK";
+			this.okBtn.UseVisualStyleBackColor = true;
+			this.okBtn.Click += new System.EventHandler(this.OkBtnClick);
 			// 
 			// cancelBtn
 			// 
@@ -577,7 +577,7 @@ namespace DupliFinder
 			this.Controls.Add(this.minusBtn);
 			this.Controls.Add(this.plusBtn);
 			this.Controls.Add(this.cancelBtn);
-			this.Controls.Add(this.onBtn);
+			this.Controls.Add(this.okBtn);
 			this.Controls.Add(this.fileTypeDataView);
 			this.Controls.Add(this.panel1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

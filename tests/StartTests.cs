@@ -76,7 +76,7 @@ namespace DupliFinder.Tests
                     TreeNode root = Ui.Get<TreeView>(dialog, "typeTreeView").Nodes[0];
                     root.Nodes["Videos"].Checked = true;
                     root.Nodes["CustomFiles"].Checked = true;
-                    Ui.Get<Button>(dialog, "onBtn").PerformClick();
+                    Ui.Get<Button>(dialog, "okBtn").PerformClick();
                 };
                 open.PerformClick();
                 Assert.Equal(photos, afterMinus);
@@ -93,7 +93,7 @@ namespace DupliFinder.Tests
                 {
                     shown = Patterns(dialog);
                     Ui.Get<TreeView>(dialog, "typeTreeView").Nodes[0].Nodes["Videos"].Checked = false;
-                    Ui.Get<Button>(dialog, "onBtn").PerformClick();
+                    Ui.Get<Button>(dialog, "okBtn").PerformClick();
                 };
                 open.PerformClick();
                 Assert.Equal(Variables.videoFormats, shown);
@@ -115,7 +115,7 @@ namespace DupliFinder.Tests
                     // OK with nothing ticked keeps the dialog open and its custom list.
                     Ui.Get<DataGridView>(dialog, "fileTypeDataView").Rows[0].Cells[1].Value = "qq";
                     Click(dialog, "Photos");
-                    Ui.Get<Button>(dialog, "onBtn").PerformClick();
+                    Ui.Get<Button>(dialog, "okBtn").PerformClick();
                     keptOpen = dialog.Visible;
                     Click(dialog, "CustomFiles");
                     custom = Patterns(dialog);
