@@ -693,8 +693,6 @@ namespace DupliFinder
 
                                     if (tmp_p_Report < numDivisions)
                                         p_Report1 = p_Report + tmp_p_Report;
-                                    else if (tmp_p_Report > numDivisions)
-                                        p_Report1 = highestPercentageReached;
 
                                     // Progress only moves forward. highestPercentageReached is
                                     // shared by all three phases and is not reset in this class,
